@@ -269,10 +269,10 @@ namespace RoadRunnerLauncher
 
                 SetSystemMemoryDivision(numPagesSys);
 
-                Process p1 = new Process();
-                p1.StartInfo.FileName = @"\Windows\Explorer.exe";
-                p1.StartInfo.UseShellExecute = false;
-                p1.Start();
+                Process explorerProcess = new Process();
+                explorerProcess.StartInfo.FileName = @"\Windows\Explorer.exe";
+                explorerProcess.StartInfo.UseShellExecute = false;
+                explorerProcess.Start();
 
                 Thread.Sleep(1000);
 
@@ -284,11 +284,11 @@ namespace RoadRunnerLauncher
                 Thread.Sleep(1000);
 
                 // Start Satellite Application
-                Process p2 = new Process();
-                p2.StartInfo.FileName = Path.Combine(c_StringSatFolder,
-                                                     "Satellite Service.exe");
-                p2.StartInfo.UseShellExecute = false;
-                p2.Start();
+                Process satelliteProcess = new Process();
+                satelliteProcess.StartInfo.FileName = Path.Combine(c_StringSatFolder,
+                                                                   "Satellite Service.exe");
+                satelliteProcess.StartInfo.UseShellExecute = false;
+                satelliteProcess.Start();
 
                 // Wait for Satellite Application to Start
                 while (!File.Exists(Path.Combine(c_StringSatFolder,
@@ -300,14 +300,14 @@ namespace RoadRunnerLauncher
                 }              
 
                 // Start Roadrunner GUI Application
-                Process p3 = new Process();
-                p3.StartInfo.FileName = Path.Combine(c_StringGuiFolder,
-                                                     "RoadRunnerGUI.exe");
-                p3.StartInfo.UseShellExecute = false;
+                Process guiProcess = new Process();
+                guiProcess.StartInfo.FileName = Path.Combine(c_StringGuiFolder,
+                                                             "RoadRunnerGUI.exe");
+                guiProcess.StartInfo.UseShellExecute = false;
                 // bool.ToString makes the argument "True", or "False" when the card did not
                 // appear.
-                p3.StartInfo.Arguments = m_BoolCFExists.ToString();
-                p3.Start();
+                guiProcess.StartInfo.Arguments = m_BoolCFExists.ToString();
+                guiProcess.Start();
 
                 // Wait for GUI Application to Start
                 while (!File.Exists(Path.Combine(c_StringGuiFolder,
@@ -361,11 +361,11 @@ namespace RoadRunnerLauncher
                 }
 
                 // Start PC Application
-                Process p4 = new Process();
-                p4.StartInfo.FileName = Path.Combine(c_StringPcFolder,
-                                                     "PC Service.exe");
-                p4.StartInfo.UseShellExecute = false;
-                p4.Start();
+                Process pcProcess = new Process();
+                pcProcess.StartInfo.FileName = Path.Combine(c_StringPcFolder,
+                                                            "PC Service.exe");
+                pcProcess.StartInfo.UseShellExecute = false;
+                pcProcess.Start();
 
                 // Wait for PC Application to Start
                 while (!File.Exists(Path.Combine(c_StringPcFolder, 
