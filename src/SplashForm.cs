@@ -12,7 +12,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Text;
@@ -57,9 +56,8 @@ namespace RoadRunnerLauncher
                 SignalStarted(Int32.Parse(commandArg));
             }
 
-            Rectangle screenRect = Screen.PrimaryScreen.Bounds;
             // Puts the cursor at the bottom-right screen corner.
-            SetCursorPos(screenRect.Width, Screen.PrimaryScreen.Bounds.Height);
+            SetCursorPos(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
 
             int numPagesStoreBefore = 0;
             int numPagesSysBefore = 0;
@@ -78,10 +76,6 @@ namespace RoadRunnerLauncher
             int numPagesSys = (int)(0.05*totalMemory)/bytesPerPageBefore;
 
             SetSystemMemoryDivision(numPagesSys);
-
-            String myDir = Path.GetDirectoryName(
-                      Assembly.GetExecutingAssembly().GetModules()[0]
-                      .FullyQualifiedName);
 
             // Created before the animation thread starts, so DrawAnimation's null check passes and
             // that thread draws on it outside OnPaint.
