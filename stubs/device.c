@@ -58,15 +58,16 @@ int SetSystemMemoryDivision(int numPages)
 }
 
 /* Open keys: a handle is its index here plus one. */
-static char openKeys[16][512];
+enum { maxOpenKeys = 16 };
+static char openKeys[maxOpenKeys][512];
 
 int RegOpenKeyEx(uintptr_t root, const char *subKey, uint32_t options, uint32_t access,
                  uintptr_t *result)
 {
     int i;
-    for (i = 0; i < 16 && openKeys[i][0] != '\0'; i++)
+    for (i = 0; i < maxOpenKeys && openKeys[i][0] != '\0'; i++)
         ;
-    if (i == 16) return 8; /* ERROR_NOT_ENOUGH_MEMORY */
+    if (i == maxOpenKeys) return 8; /* ERROR_NOT_ENOUGH_MEMORY */
     snprintf(openKeys[i], sizeof openKeys[i], "%s\\%s",
              root == 0x80000002 ? "HKLM" : "HKEY", subKey);
     *result = i + 1;
@@ -80,7 +81,8 @@ int RegSetValueEx(uintptr_t key, const char *name, uint32_t reserved, uint32_t t
     int used;
     uint32_t i;
     FILE *registry;
-    if (key < 1 || key > 16 || openKeys[key - 1][0] == '\0') return 6; /* ERROR_INVALID_HANDLE */
+    if (key < 1 || key > maxOpenKeys || openKeys[key - 1][0] == '\0')
+        return 6; /* ERROR_INVALID_HANDLE */
     used = snprintf(line, sizeof line, "%s\\%s type %u, %u bytes:", openKeys[key - 1], name,
                     type, size);
     for (i = 0; i < size && used < (int)sizeof line - 4; i++)
@@ -95,7 +97,7 @@ int RegSetValueEx(uintptr_t key, const char *name, uint32_t reserved, uint32_t t
 
 int RegCloseKey(uintptr_t key)
 {
-    if (key < 1 || key > 16) return 6;
+    if (key < 1 || key > maxOpenKeys) return 6; /* ERROR_INVALID_HANDLE */
     openKeys[key - 1][0] = '\0';
     return 0;
 }
